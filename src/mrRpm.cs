@@ -1,0 +1,12 @@
+using dorladex.mrRPM.RPMWebService;
+
+namespace dorladex.mrRPM
+{
+    public class Service
+    {
+        public Service()
+        {
+            var s = new SaleService();
+        }
+    }
+}
