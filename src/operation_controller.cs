@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 namespace dorladex.mrRPM
 {
-	using static mrRPM.Data;
+	using mrRPM.Data;
 
 	public class OperationController
 	{

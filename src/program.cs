@@ -8,11 +8,10 @@ using System.Windows.Forms;
 
 namespace dorladex.mrRPM
 {
-    using static dorladex.Utils.ConfigHelper;
+    using static dorladex.mrRPM.ConfigHelper;
     using static dorladex.Utils.FileUtils;
     using static dorladex.Utils.Utils;
-    using static mrRPM.Data;
-    using static Receipt.ReceiptProcessor;
+    using mrRPM.Data;
 
     static class Program
     {

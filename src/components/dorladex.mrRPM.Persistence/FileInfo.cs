@@ -44,4 +44,21 @@ namespace dorladex.mrRPM.Persistence
         }
 
     }
+
+    public class SyncInfo
+    {
+        public int Id { get; set; }
+
+        public DateTime Timestamp { get; set; }
+
+        public SyncInfo()
+        {
+        }
+
+        public SyncInfo(int id)
+        {
+            Id = id;
+            Timestamp = DateTime.Now;
+        }
+    }
 }

@@ -1,0 +1,14 @@
+namespace dorladex.mrRPM.Data
+{
+    public enum Operation
+    {
+        DoTransaction,
+        GetAllProductsXml,
+        GetAllProductsCsv,
+        GetProductCategories,
+        PrintReceipt,
+        GetTransactionFromPeriod,
+        SubmitPayNotification,
+        CheckBalance
+    }
+}

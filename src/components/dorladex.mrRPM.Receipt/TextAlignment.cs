@@ -1,0 +1,10 @@
+namespace dorladex.mrRPM.Receipt
+{
+    public enum TextAlignment
+    {
+        Default,
+        Left,
+        Center,
+        Right
+    }
+}
