@@ -1,6 +1,7 @@
 // Stand-in for the RPM sale SOAP service: serves mrRPM from its data file (SaleServiceData.json)
 // and records what it is sent (tokens, sessions, sales, notifications) in its records file.
 using System.Globalization;
+using System.Text.Encodings.Web;
 using System.Text.Json;
 using dorladex.mrRPM.RPMWebService;
 
@@ -87,7 +88,7 @@ namespace dorladex.Stubs.SaleService
                 var code = Check(credentials, token, expiry);
                 response.ResponseCode = code == OK ? action(response) : code;
                 response.ResponseMessage = Messages[response.ResponseCode];
-                File.WriteAllText(recordsPath, JsonSerializer.Serialize(state, new JsonSerializerOptions { WriteIndented = true }));
+                File.WriteAllText(recordsPath, JsonSerializer.Serialize(state, new JsonSerializerOptions { WriteIndented = true, Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping }));
                 return response;
             }
         }

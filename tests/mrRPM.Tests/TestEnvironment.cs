@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -116,9 +117,12 @@ namespace dorladex.mrRPM.Tests
             return args.Last();
         }
 
+        // The job's window: Mono leaves it out of Application.OpenForms once a message box has closed.
+        public static Form Window { get; private set; }
+
         public static T Find<T>(string name) where T : Control
         {
-            return Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.Find(name, true)).OfType<T>().FirstOrDefault();
+            return Window?.Controls.Find(name, true).OfType<T>().FirstOrDefault();
         }
 
         public static void Click(string name)
@@ -127,35 +131,56 @@ namespace dorladex.mrRPM.Tests
             button.BeginInvoke(new Action(button.PerformClick));
         }
 
-        // Runs a window job on its own UI thread; each step runs on a timer tick until it returns true.
+        // Mono's WindowsFormsSynchronizationContext posts to the first UI thread only: every window runs on this one.
+        private static readonly BlockingCollection<Action> UiThread = StartUiThread();
+
+        private static BlockingCollection<Action> StartUiThread()
+        {
+            var queue = new BlockingCollection<Action>();
+            var thread = new Thread(() => { foreach (var action in queue.GetConsumingEnumerable()) action(); }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return queue;
+        }
+
+        // Runs a window job on the UI thread; each step runs on a timer tick until it returns true.
         // Message boxes are answered "Yes" as they appear.
         public static void RunWindow(Action job, params Func<bool>[] steps)
         {
             Exception error = null;
-            var thread = new Thread(() =>
+            Window = null;
+            var done = new ManualResetEventSlim();
+            UiThread.Add(() =>
             {
                 var step = 0;
-                var deadline = DateTime.Now.AddSeconds(120);
+                var deadline = DateTime.Now.AddSeconds(60);
                 var timer = new System.Windows.Forms.Timer { Interval = 300 };
                 timer.Tick += (s, e) =>
                 {
-                    foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                        box.DialogResult = DialogResult.Yes;
-                    if (step < steps.Length && steps[step]()) step++;
-                    if (DateTime.Now > deadline)
+                    var forms = Application.OpenForms.Cast<Form>().Concat(Window?.OwnedForms ?? new Form[0]).Concat(new[] { Form.ActiveForm }).Where(f => f != null && f.Visible).Distinct().ToList();
+                    var boxes = forms.Where(f => f.GetType().Name == "MessageBoxForm").ToList();
+                    boxes.ForEach(box => box.DialogResult = DialogResult.Yes);
+                    Window = Window ?? forms.Except(boxes).FirstOrDefault();
+                    if (boxes.Any()) return;
+                    try
                     {
-                        error = new TimeoutException($"Window step {step} did not finish.");
-                        foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+                        if (DateTime.Now > deadline) throw new TimeoutException($"Window step {step} did not finish.");
+                        if (step < steps.Length && steps[step]()) step++;
+                    }
+                    catch (Exception ex)
+                    {
+                        error = ex;
+                        timer.Stop();
+                        Application.ExitThread();
                     }
                 };
                 timer.Start();
                 try { job(); }
-                catch (Exception ex) { error = ex; }
+                catch (Exception ex) { error = error ?? ex; }
                 timer.Dispose();
+                done.Set();
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+            done.Wait();
             if (error != null) throw error;
         }
 

@@ -105,6 +105,7 @@ namespace dorladex.mrRPM.Receipt
             Height = Convert.ToInt32(PrintFont.GetHeight(Graphics)) + 1;
             Width = Config.PaperWidth - Config.RightMargin - Config.LeftMargin;
             TextFormat = new StringFormat();
+            TextFormat.FormatFlags |= StringFormatFlags.NoClip; // Mono (libgdiplus) coloca el texto impreso a escala 100/72: sin recorte sigue visible.
         }
 
         private void PrintReceiptHeader(Row[] header)
