@@ -98,14 +98,7 @@ namespace dorladex.mrRPM.Tests
                 Type("Reference1ConfirmationTextBox", "5522222223");
                 Click("ProcessButton");
                 return true;
-            }, () =>
-            {
-                var error = Find<Label>("ErrorLabel");
-                if (!error.Visible) return false;
-                Assert.Equal("Número celular y la confirmación son diferentes.", error.Text);
-                Window.BeginInvoke(new Action(Window.Close));
-                return true;
-            });
+            }, ErrorShownThenClose("Número celular y la confirmación son diferentes."));
 
             Assert.Equal(sales, stub.Count("PosTransactionId"));
             Assert.Equal("9**", Utils.Utils.Deserialize<ResponseInfo>(File.ReadAllText(target)).ResponseCode);

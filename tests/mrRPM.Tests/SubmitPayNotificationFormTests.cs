@@ -53,14 +53,7 @@ namespace dorladex.mrRPM.Tests
             var target = NewFile("notificacion.xml");
             var notifications = stub.Count("PaymentId");
 
-            RunWindow(new OperationController(new[] { "SubmitPayNotification", target }).Process, () => Fill(""), () =>
-            {
-                var error = Find<Label>("ErrorLabel");
-                if (!error.Visible) return false;
-                Assert.Equal("Ingresa Número de documento.", error.Text);
-                Window.BeginInvoke(new Action(Window.Close));
-                return true;
-            });
+            RunWindow(new OperationController(new[] { "SubmitPayNotification", target }).Process, () => Fill(""), ErrorShownThenClose("Ingresa Número de documento."));
 
             Assert.Equal(notifications, stub.Count("PaymentId"));
             Assert.False(File.Exists(target));

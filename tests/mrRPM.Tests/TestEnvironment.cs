@@ -125,6 +125,19 @@ namespace dorladex.mrRPM.Tests
             return Window?.Controls.Find(name, true).OfType<T>().FirstOrDefault();
         }
 
+        // A window step: waits for the window's ErrorLabel, checks its message and closes the window.
+        public static Func<bool> ErrorShownThenClose(string message)
+        {
+            return () =>
+            {
+                var error = Find<Label>("ErrorLabel");
+                if (!error.Visible) return false;
+                Assert.Equal(message, error.Text);
+                Window.BeginInvoke(new Action(Window.Close));
+                return true;
+            };
+        }
+
         public static void Click(string name)
         {
             var button = Find<Button>(name);

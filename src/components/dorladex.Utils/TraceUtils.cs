@@ -8,10 +8,7 @@ namespace dorladex.Utils
     {
         private static readonly object Sync = new object();
 
-        public static string TracePath
-        {
-            get { return Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "mrRPM.log"); }
-        }
+        public static readonly string TracePath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "mrRPM.log");
 
         public static void WriteLine(string message)
         {
