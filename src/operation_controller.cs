@@ -4,6 +4,7 @@ using dorladex.mrRPM.RPMWebService;
 using dorladex.Utils;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -45,7 +46,7 @@ namespace dorladex.mrRPM
 
 			bool IsValidDate(string text)
 			{
-				if (text.Length != 8) throw new Exception("Fecha debe ser en formato yyyyMMdd.");
+				if (!DateTime.TryParseExact(text, "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out _)) throw new Exception("Fecha debe ser en formato yyyyMMdd.");
 				return true;
 			}
 
@@ -268,7 +269,7 @@ namespace dorladex.mrRPM
 
 		private static string GetCsv(Single value)
 		{
-			return $"{value},";
+			return value.ToString(CultureInfo.InvariantCulture) + ",";
 		}
 
 		private static string GetCsv(string value, bool addQuotes = true, bool addComma = true)
@@ -333,14 +334,14 @@ namespace dorladex.mrRPM
 			{
 				var text = new StringBuilder();
 				text.Append($"{product.ProductId},");
-				text.Append($"\"{product.ProductName}\",");
+				text.Append(GetCsv(product.ProductName));
 				text.Append($"{product.OrderPriority},");
-				text.Append($"{product.ExtraChargeEndClient},");
-				text.Append($"{product.Amount},");
-				text.Append($"{product.FixedClientCommission},");
+				text.Append(GetCsv(product.ExtraChargeEndClient));
+				text.Append(GetCsv(product.Amount));
+				text.Append(GetCsv(product.FixedClientCommission));
 				text.Append($"{product.CategoryId},");
 				text.Append($"{product.CarrierId},");
-				text.Append($"\"{product.CarrierName}\",");
+				text.Append(GetCsv(product.CarrierName));
 				text.Append($"{(productExtended.FixAmount ? 1 : 0)}");
 				return text.ToString();
 			}

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -54,12 +55,34 @@ namespace dorladex.mrRPM.Tests
             Assert.Contains($"\"TransactionId\": {response.TransactionId},", stub.Records);
 
             var conciliation = Directory.GetFiles(Path.Combine(Path.GetDirectoryName(database), "RPMLogs"), "*.csv", SearchOption.AllDirectories).Single();
-            Assert.StartsWith($"1001,123456789012,07,,{response.ProviderAuthorization},", File.ReadAllText(conciliation));
-            Assert.EndsWith(",Pago CFE,350.5", File.ReadAllText(conciliation));
+            Assert.StartsWith($"1001,\"123456789012\",\"07\",\"\",\"{response.ProviderAuthorization}\",", File.ReadAllText(conciliation));
+            Assert.EndsWith(",\"Pago CFE\",350.5", File.ReadAllText(conciliation));
 
             var receipt = PdfText(started);
             foreach (var text in new[] { "Pago CFE", "123456789012", "07", "350.50", "360.50", response.TransactionId.ToString(), response.ProviderAuthorization })
                 Assert.Contains(text, receipt);
+        }
+
+        [Fact]
+        public void TheConciliationLineKeepsItsColumnsWithCommasInTheNameOrTheCulture()
+        {
+            var database = Configure(stub.Url);
+            var manager = CreateManager();
+            manager.UpdateProducts();
+            var sale = manager.DoTransaction(manager.CreateTransactionRequest(201, 123.5, 7502, "123456789012", "07", ""));
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("es-ES");
+            try
+            {
+                manager.SaveConciliationFile(sale, "Pago CFE, \"luz\"", 123.5);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+
+            var conciliation = Directory.GetFiles(Path.Combine(Path.GetDirectoryName(database), "RPMLogs"), "*.csv", SearchOption.AllDirectories).Single();
+            Assert.EndsWith(",\"Pago CFE, \"\"luz\"\"\",123.5", File.ReadAllText(conciliation));
         }
 
         [Fact]

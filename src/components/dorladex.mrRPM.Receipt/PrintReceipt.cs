@@ -26,6 +26,8 @@ namespace dorladex.mrRPM.Receipt
             SetPrinterName();
             SetPrintFont();
             PrintCore();
+            PrintDocument.Dispose();
+            PrintFont.Dispose();
         }
 
         private void SetPrintFont()
@@ -277,6 +279,10 @@ namespace dorladex.mrRPM.Receipt
             {
                 if (rowChar == '[')
                 {
+                    if (isVariableName)
+                    {
+                        returnValue += "[" + variableName;
+                    }
                     isVariableName = true;
                     variableName = string.Empty;
                 }
@@ -307,6 +313,11 @@ namespace dorladex.mrRPM.Receipt
                 }
             }
 
+            if (isVariableName)
+            {
+                returnValue += "[" + variableName;
+            }
+
             return returnValue;
         }
 
@@ -323,7 +334,10 @@ namespace dorladex.mrRPM.Receipt
             Rectangle drawingFormat = new Rectangle(XPos, YPos, Width, stringHeight);
             if (Config.PrintRows)
             {
-                Graphics.DrawRectangle(GetRandomPen(), drawingFormat);
+                using (var pen = GetRandomPen())
+                {
+                    Graphics.DrawRectangle(pen, drawingFormat);
+                }
             }
             Graphics.DrawString(text, PrintFont, Brushes.Black, drawingFormat, TextFormat);
             YPos += stringHeight - Height;
@@ -332,7 +346,10 @@ namespace dorladex.mrRPM.Receipt
         private void PrintLineCore(float width)
         {
             int yAxis = YPos + Height / 2;
-            Graphics.DrawLine(new Pen(Color.Black, width), XPos, yAxis, XPos + Width, yAxis);
+            using (var pen = new Pen(Color.Black, width))
+            {
+                Graphics.DrawLine(pen, XPos, yAxis, XPos + Width, yAxis);
+            }
         }
 
         private Pen GetRandomPen()

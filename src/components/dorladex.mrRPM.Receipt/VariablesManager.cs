@@ -56,7 +56,7 @@ namespace dorladex.mrRPM.Receipt
         private void ProcessProductVariables()
         {
             ProcessVariableValue("PRODUCT_NAME", Product.ProductName);
-            ProcessVariableValue("TOTAL", ToCurrency(Product.ExtraChargeEndClient + Request.Amount));
+            ProcessVariableValue("TOTAL", ToCurrency(Product.ExtraChargeEndClient + (Request?.Amount ?? 0)));
             ProcessVariableValue("REFERENCE1_TITLE", Product.Reference1);
             ProcessVariableValue("REFERENCE2_TITLE", Product.Reference2);
             ProcessVariableValue("REFERENCE3_TITLE", Product.Reference3);

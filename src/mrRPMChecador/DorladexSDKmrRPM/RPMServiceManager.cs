@@ -324,13 +324,14 @@ namespace dorladex.mrRPM
             if (!clerkCode.Any(char.IsNumber))
                 clerkCode = $"7{clerkCode}";
 
-            char prevChar = (char)0x30;
+            char prevChar = (char)0;
             foreach (var c in clerkCode)
             {
                 if ((char.IsNumber(c) && (prevChar + 1) == c))
-                    prevChar = c;
-                else
-                    newClerkCode += c.ToString();
+                    continue;
+
+                newClerkCode += c.ToString();
+                prevChar = c;
             }
 
             return newClerkCode;
@@ -803,7 +804,7 @@ namespace dorladex.mrRPM
                 if (int.TryParse(paymentId, out var result) && result != 0)
                     return result;
 
-                return new Random((int)DateTime.Now.Millisecond).Next();
+                return new Random().Next();
             }
 
             return new PayNotificationResultInfo()

@@ -1,6 +1,7 @@
 using dorladex.mrRPM.Data;
 using dorladex.Utils;
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Threading;
@@ -65,13 +66,13 @@ namespace dorladex.mrRPM
             var builder = new StringBuilder();
 
             builder.Append(GetCsv(clientId));
-            builder.Append(GetCsv(response.Reference1, false));
-            builder.Append(GetCsv(response.Reference2, false));
-            builder.Append(GetCsv(response.Reference3, false));
-            builder.Append(GetCsv(response.ProviderAuthorization, false));
+            builder.Append(GetCsv(response.Reference1));
+            builder.Append(GetCsv(response.Reference2));
+            builder.Append(GetCsv(response.Reference3));
+            builder.Append(GetCsv(response.ProviderAuthorization));
             builder.Append(GetCsvDate(response.TransactionDate));
             builder.Append(GetCsvTime(response.TransactionDate));
-            builder.Append(GetCsv(productName, false));
+            builder.Append(GetCsv(productName));
             builder.Append(GetCsv(amount, false));
 
             return builder.ToString();
@@ -91,10 +92,10 @@ namespace dorladex.mrRPM
         {
             if (!addComma)
             {
-                return $"{value}";
+                return value.ToString(CultureInfo.InvariantCulture);
             }
 
-            return $"{value},";
+            return value.ToString(CultureInfo.InvariantCulture) + ",";
         }
 
         private static string GetCsvDate(DateTime value)
