@@ -117,19 +117,19 @@ namespace dorladex.mrRPM
         {
             string Sanitize() { return value.Replace("\"", @""""""); }
 
-            var temp = string.IsNullOrEmpty(value) ? string.Empty : Sanitize();
+            var text = string.IsNullOrEmpty(value) ? string.Empty : Sanitize();
 
             if (addQuotes)
             {
-                temp = $"\"{temp}\"";
+                text = $"\"{text}\"";
             }
 
             if (!addComma)
             {
-                return temp;
+                return text;
             }
 
-            return $"{temp},";
+            return $"{text},";
         }
 
 

@@ -57,7 +57,7 @@ namespace dorladex.mrRPM
 
 			if (this.Operation == Operation.DoTransaction)
 			{
-				if (args.Length != 3) throw new Exception($"Invalid number of arguments for {this.Operation.ToString()}.");
+				if (args.Length != 3) throw new Exception($"Invalid number of arguments for {this.Operation}.");
 				this.SourceFile = args[1];
 				this.TargetFile = args[2];
 				EnsureSourceFileIsValid();
@@ -75,27 +75,27 @@ namespace dorladex.mrRPM
 			{
 				if (args.Length != 2) throw new Exception($"Número de argumentos inválido para {this.Operation}.");
 				if (int.TryParse(args[1], out int value)) this.TransactionId = value;
-				else throw new Exception($"TransactionId debe ser númerico para {this.Operation.ToString()}.");
+				else throw new Exception($"TransactionId debe ser númerico para {this.Operation}.");
 			}
 			else if (this.Operation == Operation.GetTransactionFromPeriod)
 			{
-				if (args.Length != 5) throw new Exception($"Número de argumentos inválido para {this.Operation.ToString()}.");
+				if (args.Length != 5) throw new Exception($"Número de argumentos inválido para {this.Operation}.");
 				if (IsValidDate(args[1])) this.StartDate = args[1];
 				if (IsValidDate(args[2])) this.EndDate = args[2];
 				if (int.TryParse(args[3], out int categoryId)) this.CategoryId = categoryId;
-				else throw new Exception($"CategoryId debe ser númerico para {this.Operation.ToString()}.");
+				else throw new Exception($"CategoryId debe ser númerico para {this.Operation}.");
 				this.TargetFile = args[4];
 				EnsureTargetFileIsValid();
 			}
 			else if (this.Operation == Operation.SubmitPayNotification)
 			{
-				if (args.Length != 2) throw new Exception($"Número de argumentos inválido para {this.Operation.ToString()}.");
+				if (args.Length != 2) throw new Exception($"Número de argumentos inválido para {this.Operation}.");
 				this.TargetFile = args[1];
 				EnsureTargetFileIsValid();
 			}
 			else if (this.Operation == Operation.CheckBalance)
 			{
-				if (args.Length != 2) throw new Exception($"Número de argumentos inválido para {this.Operation.ToString()}.");
+				if (args.Length != 2) throw new Exception($"Número de argumentos inválido para {this.Operation}.");
 				this.TargetFile = args[1];
 				EnsureTargetFileIsValid();
 			}
@@ -148,7 +148,7 @@ namespace dorladex.mrRPM
 			var manager = CreateManager();
 			var balances = manager.WS_GetBalancesbyClient();
 			var lines = new List<string>();
-			$"Received {balances.Length} {"accountBalances"}.".WriteLine();
+			$"Received {balances.Length} accountBalances.".WriteLine();
 			foreach (var balance in balances)
 			{
 				lines.Add(GetLine(balance));
@@ -182,7 +182,7 @@ namespace dorladex.mrRPM
 			var manager = CreateManager();
 			var lines = new List<string>() { GetCsvHeader() };
 			var categories = manager.WS_GetProductCategories();
-			$"Received {categories.Length} {"categories"}.".WriteLine();
+			$"Received {categories.Length} categories.".WriteLine();
 			foreach (var category in categories)
 			{
 				lines.Add(GetLine(category));

@@ -78,7 +78,7 @@ namespace dorladex.mrRPM
 
         public List<Product> GetAllProducts()
         {
-            return WS_GetAllProductList().ToArray().ToList();
+            return WS_GetAllProductList().ToList();
         }
 
         public IEnumerable<Product> WS_GetAllProductList()

@@ -6,7 +6,7 @@ namespace dorladex.mrRPM
     {
         public Service()
         {
-            var s = new SaleService();
+            new SaleService();
         }
     }
 }

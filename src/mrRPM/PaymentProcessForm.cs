@@ -228,9 +228,9 @@ namespace dorladex.mrRPM
 
         private int GetUniqueFolVta(int folVtaSource)
         {
-            const int thousands = 100;
+            const int firstPrefix = 100;
 
-            var prefix = thousands;
+            var prefix = firstPrefix;
             int result;
             do
             {
@@ -553,7 +553,7 @@ namespace dorladex.mrRPM
 
         private void OnKeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return)
                 SelectNextControl((Control)sender, true, true, true, true);
         }
 

@@ -225,7 +225,7 @@ namespace dorladex.mrRPM.Receipt
             int oldWidth = Width;
             try
             {
-                PrintLefColumn(columns);
+                PrintLeftColumn(columns);
                 PrintRightColumn(columns, oldWidth);
             }
             finally
@@ -241,7 +241,7 @@ namespace dorladex.mrRPM.Receipt
             PrintColumn(columns[1]);
         }
 
-        private void PrintLefColumn(Column[] columns)
+        private void PrintLeftColumn(Column[] columns)
         {
             XPos = columns[0].XPos + LeftMargin;
             Width = columns[1].XPos - columns[0].XPos;
@@ -331,15 +331,15 @@ namespace dorladex.mrRPM.Receipt
         {
             int textHeight = (int)Graphics.MeasureString(text, PrintFont, Width).Height;
             int stringHeight = textHeight > Height ? textHeight : Height;
-            Rectangle drawingFormat = new Rectangle(XPos, YPos, Width, stringHeight);
+            Rectangle textArea = new Rectangle(XPos, YPos, Width, stringHeight);
             if (Config.PrintRows)
             {
                 using (var pen = GetRandomPen())
                 {
-                    Graphics.DrawRectangle(pen, drawingFormat);
+                    Graphics.DrawRectangle(pen, textArea);
                 }
             }
-            Graphics.DrawString(text, PrintFont, Brushes.Black, drawingFormat, TextFormat);
+            Graphics.DrawString(text, PrintFont, Brushes.Black, textArea, TextFormat);
             YPos += stringHeight - Height;
         }
 
